@@ -1,0 +1,46 @@
+namespace AnimationOrTween {
+    /// <summary>
+    /// -1 plays in reverse, 1 plays forward, and 0 toggles.
+    /// </summary>
+    public enum Direction {
+        Reverse = -1,
+        Toggle = 0,
+        Forward = 1,
+    }
+
+    /// <summary>
+    /// These values mirror the signs of Direction: -1 for reverse, 1 for forward.
+    /// </summary>
+    public enum DisableCondition {
+        DisableAfterReverse = -1,
+        DoNotDisable = 0,
+        DisableAfterForward = 1,
+    }
+
+    public enum EnableCondition {
+        DoNothing = 0,
+        EnableThenPlay = 1,
+        IgnoreDisabledState = 2,
+    }
+
+    /// <summary>
+    /// Unity serializes enums as ints, so existing numbers must stay unchanged when members are
+    /// added.
+    /// </summary>
+    public enum Trigger {
+        OnClick = 0,
+        OnHover = 1,
+        OnPress = 2,
+        OnHoverTrue = 3,
+        OnHoverFalse = 4,
+        OnPressTrue = 5,
+        OnPressFalse = 6,
+        OnActivate = 7,
+        OnActivateTrue = 8,
+        OnActivateFalse = 9,
+        OnDoubleClick = 10,
+        OnSelect = 11,
+        OnSelectTrue = 12,
+        OnSelectFalse = 13,
+    }
+}
