@@ -118,18 +118,19 @@ public class Scene {
     }
 
     /// <summary>
-    /// Passes one command on, runs a frame and returns what the screen shows. The blade and the
-    /// colour buttons can only be tapped while the game is shown.
+    /// Passes one command on, runs a frame and returns what the screen shows. A tap on a button
+    /// of the hidden container reaches nothing.
     /// </summary>
     public string Run(string line) {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        bool inGame = select.gameContainer.activeSelf;
-        switch (words.FirstOrDefault()) {
+        string[] hidden = select.gameContainer.activeSelf ? new[] { "left", "right", "load" } : new[] { "close", "press", "color" };
+        switch (hidden.Contains(words.FirstOrDefault()) ? null : words.FirstOrDefault()) {
+            case null: break;
             case "left": select.SwitchLeft(); break;
             case "right": select.SwitchRight(); break;
             case "load": select.Load(); break;
             case "close": select.Close(); break;
-            case "press" when inGame:
+            case "press":
                 game.activeLevel.SendMessage("OnPress", true);
                 game.activeLevel.SendMessage("OnPress", false);
                 break;
@@ -138,7 +139,7 @@ public class Scene {
                 Frame();
                 Input.acceleration = rest;
                 break;
-            case "color" when inGame: game.gameObject.SendMessage("SwitchColor" + words[1]); break;
+            case "color": game.gameObject.SendMessage("SwitchColor" + words[1]); break;
             case "mute": audio.MuteSounds(words[1] == "on"); break;
             case "pitch": audio.SetLoopPitch(Number(words[1])); break;
             case "volume": audio.SetLoopVolume(Number(words[1])); break;
@@ -147,8 +148,6 @@ public class Scene {
             case "scene": sceneButton.gameObject.SendMessage("OnClick"); break;
             case "url": storeButton.gameObject.SendMessage("OnClick"); break;
             case "ad": GamePRO.ShowInterstitialBanner(); break;
-            case "press":
-            case "color": break;
             default: return Commands;
         }
         Frame();
