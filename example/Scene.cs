@@ -123,8 +123,9 @@ public class Scene {
     /// </summary>
     public string Run(string line) {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string command = words.FirstOrDefault();
         string[] hidden = select.gameContainer.activeSelf ? new[] { "left", "right", "load" } : new[] { "close", "press", "color" };
-        switch (hidden.Contains(words.FirstOrDefault()) ? null : words.FirstOrDefault()) {
+        switch (hidden.Contains(command) ? null : command) {
             case null: break;
             case "left": select.SwitchLeft(); break;
             case "right": select.SwitchRight(); break;
