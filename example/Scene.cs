@@ -107,13 +107,14 @@ public class Scene {
     }
 
     /// <summary>
-    /// One frame: the clock moves on and the active objects get Update.
+    /// One frame: the clock moves on, the active objects get Update and their coroutines go on.
     /// </summary>
     public void Frame() {
         Time.deltaTime = Time.timeScale / 60;
         Time.time += Time.deltaTime;
         foreach (GameObject obj in objects.Where(obj => obj.activeSelf).ToList()) {
             obj.SendMessage("Update");
+            obj.RunCoroutines();
         }
     }
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class WebCamHandler : MonoBehaviour {
@@ -30,10 +31,9 @@ public class WebCamHandler : MonoBehaviour {
         SwitchOffIfWP8();
     }
 
-    void Start() {
-        Application.RequestUserAuthorization(UserAuthorization.WebCam);
-        // The check runs right after the request, so it reflects the permission held at that
-        // moment.
+    IEnumerator Start() {
+        // The check waits until the user has answered the request.
+        yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
         if (Application.HasUserAuthorization(UserAuthorization.WebCam)) {
 
             devices = WebCamTexture.devices;

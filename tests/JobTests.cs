@@ -18,6 +18,7 @@ public class JobTests {
     public JobTests() {
         Console.SetOut(output);
         scene = Scene.Load();
+        scene.Frame();
         Printed();
     }
 
@@ -146,8 +147,11 @@ public class JobTests {
     }
 
     [Fact]
-    public void The_camera_plays_into_the_texture_and_its_material_and_stops_and_starts_again() {
+    public void The_camera_starts_once_the_user_allows_it_into_the_texture_and_its_material_and_stops_and_starts_again() {
+        scene = Scene.Load();
         UITexture texture = scene.webCam.GetComponent<UITexture>();
+        Assert.Null(texture.mainTexture);
+        scene.Frame();
         WebCamTexture camera = Assert.IsType<WebCamTexture>(texture.mainTexture);
         Assert.Same(camera, texture.material.mainTexture);
         Assert.True(camera.isPlaying);
@@ -162,6 +166,7 @@ public class JobTests {
         scene.Run("scene");
         Assert.Equal("camera stopped: Camera 0\nscene loaded: Menu\n", Printed());
         scene = Scene.Load(loading => loading.sceneButton.levelName = "");
+        scene.Frame();
         Printed();
         scene.Run("scene");
         Assert.Equal("", Printed());

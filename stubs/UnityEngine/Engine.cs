@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's services: log, clock, screen, random numbers, the phone's
 // accelerometer and the application. The host sets the clock and the acceleration each frame.
+// A permission request is answered on a later frame, as the phone asks the user.
 using System;
 
 namespace UnityEngine {
@@ -46,8 +47,18 @@ namespace UnityEngine {
         WebCam = 1,
     }
 
+    public class AsyncOperation {
+        readonly float startedAt = Time.time;
+
+        /// <summary>
+        /// Done on a later frame: the host moves the clock on each frame.
+        /// </summary>
+        public bool isDone { get { return Time.time > startedAt; } }
+    }
+
     public static class Application {
-        static UserAuthorization granted;
+        static UserAuthorization asked;
+        static AsyncOperation request;
 
         public static void LoadLevel(string name) {
             Console.WriteLine("scene loaded: " + name);
@@ -58,14 +69,16 @@ namespace UnityEngine {
         }
 
         /// <summary>
-        /// The user allows what is asked.
+        /// The user answers on a later frame, and allows what is asked.
         /// </summary>
-        public static void RequestUserAuthorization(UserAuthorization mode) {
-            granted |= mode;
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) {
+            asked |= mode;
+            request = new AsyncOperation();
+            return request;
         }
 
         public static bool HasUserAuthorization(UserAuthorization mode) {
-            return (granted & mode) == mode;
+            return request != null && request.isDone && (asked & mode) == mode;
         }
     }
 }

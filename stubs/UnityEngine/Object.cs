@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's object model: objects, components and the messages that the
 // host sends to the scripts. Only the members that the scripts call, and what the host needs.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -29,6 +30,7 @@ namespace UnityEngine {
     public class GameObject : Object {
         public Transform transform { get; }
         List<Component> components = new List<Component>();
+        List<IEnumerator> coroutines = new List<IEnumerator>();
         bool active = true;
 
         public GameObject() {
@@ -55,7 +57,8 @@ namespace UnityEngine {
 
         /// <summary>
         /// Calls the named method, private ones too, on every script of this object: how the host
-        /// delivers Awake, Start, Update and NGUI's events.
+        /// delivers Awake, Start, Update and NGUI's events. A method that returns IEnumerator runs as
+        /// a coroutine: to its first yield now, then on by RunCoroutines.
         /// </summary>
         public void SendMessage(string methodName, object value = null) {
             object[] args = value == null ? new object[0] : new[] { value };
@@ -63,7 +66,21 @@ namespace UnityEngine {
                 MethodInfo method = script.GetType().GetMethod(methodName,
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (method != null && method.GetParameters().Length == args.Length) {
-                    method.Invoke(script, args);
+                    if (method.Invoke(script, args) is IEnumerator routine && routine.MoveNext()) {
+                        coroutines.Add(routine);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Resumes each coroutine whose wait is over: the host calls it once a frame, after Update.
+        /// </summary>
+        public void RunCoroutines() {
+            foreach (IEnumerator routine in coroutines.ToList()) {
+                bool waiting = routine.Current is AsyncOperation operation && !operation.isDone;
+                if (!waiting && !routine.MoveNext()) {
+                    coroutines.Remove(routine);
                 }
             }
         }
