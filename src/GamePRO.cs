@@ -85,23 +85,23 @@ public class GamePRO : MonoBehaviour {
     #region color switchs
     //============================================================
     public void SwitchColor1() {
-        SwitchColors(0);
+        SwitchColors((int)LaserColors.Color1);
     }
 
     public void SwitchColor2() {
-        SwitchColors(1);
+        SwitchColors((int)LaserColors.Color2);
     }
 
     public void SwitchColor3() {
-        SwitchColors(2);
+        SwitchColors((int)LaserColors.Color3);
     }
 
     public void SwitchColor4() {
-        SwitchColors(3);
+        SwitchColors((int)LaserColors.Color4);
     }
 
     public void SwitchColor5() {
-        SwitchColors(4);
+        SwitchColors((int)LaserColors.Color5);
     }
 
     /// <summary>
