@@ -11,11 +11,11 @@ using Xunit;
 /// <summary>
 /// Each test runs the scripts in the scene that example/ loads, and reads what the stand-ins print.
 /// </summary>
-public class JobTests {
+public class SceneTests {
     readonly StringWriter output = new StringWriter();
     Scene scene;
 
-    public JobTests() {
+    public SceneTests() {
         Console.SetOut(output);
         scene = Scene.Load();
         scene.Frame();
